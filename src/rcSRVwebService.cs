@@ -20,7 +20,7 @@ namespace RemoteCommand
             // Disposing the writer flushes and closes the request body, which must happen before
             // GetResponse.
             using (Stream stream = request.GetRequestStream())
-            using (StreamWriter streamWriter = new StreamWriter(stream))
+            using (StreamWriter streamWriter = new StreamWriter(stream, System.Text.Encoding.Unicode))
             {
                 streamWriter.Write(message);
             }

@@ -28,10 +28,7 @@ namespace RemoteCommand
             var response = request.GetResponse();
 
 
-            var stream1 = response.GetResponseStream();
-
-
-            using (var reader = new StreamReader(stream1))
+            using (var reader = new StreamReader(response.GetResponseStream()))
             {
                 return reader.ReadToEnd();
             }

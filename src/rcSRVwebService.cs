@@ -53,10 +53,10 @@ namespace RemoteCommand
 
                     // Matches by qualified name, so a prefixed tag such as "a:Result" is only
                     // found when campo includes the prefix.
-                    XmlNodeList informationMessage = responseObject.GetElementsByTagName(campo);
-                    if (informationMessage.Count > 0)
+                    XmlNodeList elements = responseObject.GetElementsByTagName(campo);
+                    if (elements.Count > 0)
                     {
-                        r = informationMessage.Item(0).InnerText;
+                        r = elements.Item(0).InnerText;
                     }
                     else
                     {
